@@ -71,5 +71,7 @@ namespace XCHARTLib
         [DispId(31)]
         [TypeLibFunc(64)]
         public virtual extern void EvenSpacing();
+        public virtual extern event _DXChartEvents_ChartChangedEventHandler ChartChanged;
+        public virtual extern event _DXChartEvents_CrossHairEventHandler CrossHair;
     }
 }

@@ -140,6 +140,18 @@ namespace XCHARTLib
             m_ConnectionPointContainer = (IConnectionPointContainer)pSourceAsObject;
         }
 
+        event _DXChartEvents_ChartChangedEventHandler _DXChartEvents_Event.ChartChanged
+        {
+            add { add_ChartChanged(value); }
+            remove { remove_ChartChanged(value); }
+        }
+
+        event _DXChartEvents_CrossHairEventHandler _DXChartEvents_Event.CrossHair
+        {
+            add { add_CrossHair(value); }
+            remove { remove_CrossHair(value); }
+        }
+
         public void Dispose()
         {
             typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
