@@ -152,6 +152,36 @@ namespace XCHARTLib
             remove { remove_CrossHair(value); }
         }
 
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, so that a second
+        /// Dispose does nothing. Runs on the finalizer thread, so an exception from the control is
+        /// dropped here.
+        /// </summary>
+        ~_DXChartEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (m_ConnectionPoint != null)
+                    {
+                        int count = m_aEventSinkHelpers.Count;
+                        for (int i = 0; i < count; i++)
+                        {
+                            _DXChartEvents_SinkHelper _DXChartEvents_SinkHelper = (_DXChartEvents_SinkHelper)m_aEventSinkHelpers[i];
+                            m_ConnectionPoint.Unadvise(_DXChartEvents_SinkHelper.m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
         public void Dispose()
         {
             typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
