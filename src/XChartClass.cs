@@ -9,8 +9,8 @@ namespace XCHARTLib
     /// </summary>
     [ComImport]
     [Guid("DE6ABC4D-9748-490F-A2A8-D779C25B8286")]
-    [TypeLibType(34)]
-    [ClassInterface((short)0)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
+    [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("XCHARTLib._DXChartEvents\0\0")]
     public class XChartClass : _DXChart, XChart, _DXChartEvents_Event
     {
@@ -65,11 +65,11 @@ namespace XCHARTLib
         [DispId(30)]
         public virtual extern void AuxCrossHair(short X, short Y);
         /// <summary>
-        /// TypeLibFunc(64) is FHidden, so this member is hidden from object browsers.
+        /// FHidden hides this member from object browsers.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(31)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void EvenSpacing();
         public virtual extern event _DXChartEvents_ChartChangedEventHandler ChartChanged;
         public virtual extern event _DXChartEvents_CrossHairEventHandler CrossHair;

@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 namespace XCHARTLib
 {
     /// <summary>
-    /// Dispatch-only interface (InterfaceType 2). Calls go through IDispatch by DispId, so each
-    /// DispId must match the control's.
+    /// Dispatch-only interface. Calls go through IDispatch by DispId, so each DispId must match
+    /// the control's.
     /// </summary>
     [ComImport]
     [Guid("E38D8605-9ABC-42DD-B196-BE3D0F570287")]
-    [TypeLibType(4112)]
-    [InterfaceType(2)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 
     public interface _DXChart
     {
@@ -62,7 +62,7 @@ namespace XCHARTLib
         void AuxCrossHair(short X, short Y);
         [DispId(31)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void EvenSpacing();
     }
 }

@@ -9,8 +9,8 @@ namespace XCHARTLib
     /// </summary>
     [ComImport]
     [Guid("5F38B0F8-31A1-4BC6-9C2B-756F2EF46083")]
-    [TypeLibType(4096)]
-    [InterfaceType(2)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DXChartEvents
     {
         [DispId(1)]

@@ -7,7 +7,7 @@ namespace XCHARTLib
     /// that attaches handlers through the chart's connection point.
     /// </summary>
     [ComEventInterface(typeof(_DXChartEvents), typeof(_DXChartEvents_EventProvider))]
-    [TypeLibType(16)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public interface _DXChartEvents_Event
     {
