@@ -23,7 +23,7 @@ namespace XCHARTLib
         private void Init()
         {
             IConnectionPoint result = null;
-            Guid guid = new Guid(new byte[] { 0xF8, 0xB0, 0x38, 0x5F, 0xA1, 0x31, 0xC6, 0x4B, 0x9C, 0x2B, 0x75, 0x6F, 0x2E, 0xF4, 0x60, 0x83 });
+            Guid guid = typeof(_DXChartEvents).GUID;
             m_ConnectionPointContainer.FindConnectionPoint(ref guid, out result);
             m_ConnectionPoint = result;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -39,16 +39,14 @@ namespace XCHARTLib
                 {
                     this.Init();
                 }
-                _DXChartEvents_SinkHelper _DXChartEvents_SinkHelper = new _DXChartEvents_SinkHelper();
-                int num = 0;
+                _DXChartEvents_SinkHelper sinkHelper = new _DXChartEvents_SinkHelper();
                 // Advise runs before the sink is stored, so if it throws, nothing is added to the
                 // list.
-                m_ConnectionPoint.Advise(_DXChartEvents_SinkHelper, out num);
-                _DXChartEvents_SinkHelper.m_dwCookie = num;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 // Each add gets its own sink and cookie. Adding the same handler twice advises
                 // twice and needs two removes.
-                _DXChartEvents_SinkHelper.m_ChartChangedDelegate = handler;
-                m_aEventSinkHelpers.Add(_DXChartEvents_SinkHelper);
+                sinkHelper.m_ChartChangedDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -61,13 +59,13 @@ namespace XCHARTLib
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DXChartEvents_SinkHelper _DXChartEvents_SinkHelper = (_DXChartEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        _DXChartEvents_SinkHelper sinkHelper = (_DXChartEvents_SinkHelper)m_aEventSinkHelpers[i];
                         // Equals compares the delegate's target and method, so an equal delegate
                         // matches. Only the first match is removed.
-                        if (_DXChartEvents_SinkHelper.m_ChartChangedDelegate != null && _DXChartEvents_SinkHelper.m_ChartChangedDelegate.Equals(handler))
+                        if (sinkHelper.m_ChartChangedDelegate != null && sinkHelper.m_ChartChangedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(_DXChartEvents_SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // count was read before RemoveAt, so 1 means the list is now empty.
                             // The connection point is released, and the next add runs Init again.
                             if (count == 1)
@@ -91,12 +89,10 @@ namespace XCHARTLib
                 {
                     this.Init();
                 }
-                _DXChartEvents_SinkHelper _DXChartEvents_SinkHelper = new _DXChartEvents_SinkHelper();
-                int num = 0;
-                m_ConnectionPoint.Advise(_DXChartEvents_SinkHelper, out num);
-                _DXChartEvents_SinkHelper.m_dwCookie = num;
-                _DXChartEvents_SinkHelper.m_CrossHairDelegate = handler;
-                m_aEventSinkHelpers.Add(_DXChartEvents_SinkHelper);
+                _DXChartEvents_SinkHelper sinkHelper = new _DXChartEvents_SinkHelper();
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                sinkHelper.m_CrossHairDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -113,11 +109,11 @@ namespace XCHARTLib
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DXChartEvents_SinkHelper _DXChartEvents_SinkHelper = (_DXChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                        if (_DXChartEvents_SinkHelper.m_CrossHairDelegate != null && _DXChartEvents_SinkHelper.m_CrossHairDelegate.Equals(handler))
+                        _DXChartEvents_SinkHelper sinkHelper = (_DXChartEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        if (sinkHelper.m_CrossHairDelegate != null && sinkHelper.m_CrossHairDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
-                            m_ConnectionPoint.Unadvise(_DXChartEvents_SinkHelper.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count == 1)
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -168,8 +164,8 @@ namespace XCHARTLib
                         int count = m_aEventSinkHelpers.Count;
                         for (int i = 0; i < count; i++)
                         {
-                            _DXChartEvents_SinkHelper _DXChartEvents_SinkHelper = (_DXChartEvents_SinkHelper)m_aEventSinkHelpers[i];
-                            m_ConnectionPoint.Unadvise(_DXChartEvents_SinkHelper.m_dwCookie);
+                            _DXChartEvents_SinkHelper sinkHelper = (_DXChartEvents_SinkHelper)m_aEventSinkHelpers[i];
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                         }
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
