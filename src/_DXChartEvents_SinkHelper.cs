@@ -19,25 +19,21 @@ namespace XCHARTLib
         /// </summary>
         public int m_dwCookie;
 
-        public void ChartChanged(
-            int a,
-            int b)
+        public void ChartChanged(int Min, int Max)
         {
             // A sink carries only one of the two delegates, so calls for the other event are
             // dropped here.
             if (m_ChartChangedDelegate != null)
             {
-                m_ChartChangedDelegate(a, b);
-                return;
+                m_ChartChangedDelegate(Min, Max);
             }
         }
 
-        public void CrossHair(int a)
+        public void CrossHair(int Offset)
         {
             if (m_CrossHairDelegate != null)
             {
-                m_CrossHairDelegate(a);
-                return;
+                m_CrossHairDelegate(Offset);
             }
         }
 
